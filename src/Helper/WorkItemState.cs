@@ -1,4 +1,3 @@
-using SelveTra.Helper;
 using System.ComponentModel;
 
 namespace SelveTra.Helper

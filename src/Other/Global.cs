@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using System.IO;
-using System.Data;
-using System.Windows.Forms;
 
 namespace SelveTra.Other
 {
