@@ -59,7 +59,7 @@ namespace SelveTra.Log
             // FileShare.ReadWrite lets other handles stay open on the file while this one appends.
             using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
             {
-                StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
+                StreamWriter sw = new StreamWriter(fs, Encoding.Default);
                 sw.BaseStream.Seek(0, SeekOrigin.End);
                 sw.Write(logContent);
                 sw.Flush();
@@ -83,7 +83,7 @@ namespace SelveTra.Log
 
             using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
             {
-                StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
+                StreamWriter sw = new StreamWriter(fs, Encoding.Default);
                 sw.BaseStream.Seek(0, SeekOrigin.End);
                 sw.Write(content);
                 sw.Write("\r\n");

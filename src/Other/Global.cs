@@ -23,7 +23,7 @@ namespace SelveTra.Other
             // Scripts locate the executable as %~dp0..\<prefix>.exe, so the Batch folder must stay
             // directly inside the application's base directory. Neither argument is escaped before
             // substitution; quotes or percent signs in them change the generated scripts.
-            string batchFolderPath = System.AppDomain.CurrentDomain.BaseDirectory + "Batch";
+            string batchFolderPath = AppDomain.CurrentDomain.BaseDirectory + "Batch";
             if (!Directory.Exists(batchFolderPath))
             {
                 Directory.CreateDirectory(batchFolderPath);
