@@ -32,19 +32,19 @@ namespace SelveTra.Other.Iterator
         {
             // Starting false makes an empty list return false; otherwise the result is true only
             // when every item returned true.
-            bool flag = false;
+            bool result = false;
 
             _iterator.First();
             while (!_iterator.IsDone())
             {
-                flag = ProcessItem(_iterator.CurrentItem());
+                result = ProcessItem(_iterator.CurrentItem());
                 // The first false result ends the walk; later items are not processed.
-                if (!flag) break;
+                if (!result) break;
 
                 _iterator.Next();
             }
 
-            return flag;
+            return result;
 
         }
         #endregion
